@@ -30,14 +30,13 @@ namespace GoogleMobileAds.Api
     public class BannerView
     {
         readonly string adUnitId;
-        public bool Loaded, Shown;
+        public bool Shown;
 
         public BannerView(string adUnitId, AdSize adSize, AdPosition position) => this.adUnitId = adUnitId;
 
         public void LoadAd(AdRequest request)
         {
             Console.WriteLine("Banner loaded " + adUnitId);
-            Loaded = true;
         }
 
         public void Show()

@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum LeanTweenType { linear, easeSpring, easeInOutElastic }
+public enum LeanTweenType { easeSpring, easeInOutElastic }
 
 public class LTDescr
 {
