@@ -44,7 +44,7 @@ public static class Program
         Engine.Frames(1);
     }
 
-    static GameObject Find(string name) => Engine.Objects.FirstOrDefault(o => o.name == name);
+    public static GameObject Find(string name) => Engine.Objects.FirstOrDefault(o => o.name == name);
 
     static void Print()
     {
