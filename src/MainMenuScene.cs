@@ -22,7 +22,7 @@ public class MainMenuScene : MonoBehaviour
     {
         Time.timeScale = 1;
         gunSelectionOver = false;
-        LeanTween.rotate(playBgAnimation.GetComponent<RectTransform>(), 360f, 1f).setLoopType(LeanTweenType.easeInOutElastic);
+        LeanTween.rotate(playBgAnimation.GetComponent<RectTransform>(), 360f, 1f).setLoopType(LeanTweenType.clamp);
     }
 
     void Start()

@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum LeanTweenType { easeSpring, easeInOutElastic }
+public enum LeanTweenType { easeSpring, easeInOutElastic, clamp }
 
 public class LTDescr
 {
