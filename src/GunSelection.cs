@@ -16,7 +16,7 @@ public class GunSelection : MonoBehaviour
 
     int Totalscore;
     int[] gunPoints;
-    int temp;
+    int shownCarIndex;
     public AudioClip buttonClick;
 
     public Transform buybutton, lockbutton;
@@ -33,7 +33,7 @@ public class GunSelection : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        temp = 0;
+        shownCarIndex = 0;
         Time.timeScale = 1;
 
         // Prices by car index, with car 0 free. There must be at least as many entries as Cars,
@@ -45,16 +45,16 @@ public class GunSelection : MonoBehaviour
         Currentindex = 0;
 
         // Car 0 is marked owned on every start, so at least one car can always be selected.
-        PlayerPrefs.SetInt("Car" + temp, 1);
+        PlayerPrefs.SetInt("Car" + shownCarIndex, 1);
     }
 
     void Update()
     {
-        carselectiontext.text = gunPoints[temp].ToString();
+        carselectiontext.text = gunPoints[shownCarIndex].ToString();
         totalcashyouhave.text = Totalscore.ToString();
 
         Totalscore = PlayerPrefs.GetInt("TotalReward");
-        if (PlayerPrefs.GetInt("Car" + temp) == 1)
+        if (PlayerPrefs.GetInt("Car" + shownCarIndex) == 1)
         {
             IscurrentPersonLocked = false;
             // "Carname" holds the 1-based index of the shown car, and it is written only while
@@ -87,8 +87,8 @@ public class GunSelection : MonoBehaviour
 
         Cars[Currentindex].gameObject.SetActive(true);
         PlayerPrefs.SetString("Carname", (Currentindex + 1).ToString());
-        // Update reads the price and lock state through temp, so it must follow Currentindex.
-        temp = Currentindex;
+        // Update reads the price and lock state through shownCarIndex, so it must follow Currentindex.
+        shownCarIndex = Currentindex;
     }
 
     public void LeftButtonClick()
@@ -105,7 +105,7 @@ public class GunSelection : MonoBehaviour
         }
         Cars[Currentindex].gameObject.SetActive(true);
         PlayerPrefs.SetString("Carname", (Currentindex + 1).ToString());
-        temp = Currentindex;
+        shownCarIndex = Currentindex;
     }
 
     public void SelectButton()

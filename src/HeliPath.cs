@@ -16,11 +16,11 @@ public class HeliPath : MonoBehaviour
     private void MoveNextWaypoint()
     {
         // Marker is lifted to the helicopter's height, so range and steering ignore altitude.
-        Vector3 vector = transform.InverseTransformPoint(new Vector3(point[currentindex].position.x, transform.position.y, point[currentindex].position.z));
+        Vector3 localPoint = transform.InverseTransformPoint(new Vector3(point[currentindex].position.x, transform.position.y, point[currentindex].position.z));
         // Sine of the bearing, -1 to 1; marker 10 right and 10 ahead gives 0.71.
-        steerinput = vector.x / vector.magnitude;
+        steerinput = localPoint.x / localPoint.magnitude;
         helicontrol.OnKeyPressed(1f, 0.3f, steerinput);
-        if (vector.magnitude < 20f)
+        if (localPoint.magnitude < 20f)
         {
             currentindex++;
             if (currentindex >= point.Length)

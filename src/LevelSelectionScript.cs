@@ -23,7 +23,7 @@ public class LevelSelectionScript : MonoBehaviour
     public Sprite lockedImage;
 
 
-    int temp;
+    int selectedLevel;
     bool move;
     // Use this for initialization
     void Start()
@@ -46,7 +46,7 @@ public class LevelSelectionScript : MonoBehaviour
         GetComponent<AudioSource>().PlayOneShot(Click);
 
         // t is the 0-based index of the chosen level.
-        temp = t;
+        selectedLevel = t;
     }
 
     public void Back()
@@ -116,7 +116,7 @@ public class LevelSelectionScript : MonoBehaviour
     {
         GetComponent<AudioSource>().PlayOneShot(Click);
         // A locked pick does nothing.
-        if (temp < unlocklevel)
+        if (selectedLevel < unlocklevel)
         {
             adstest.Instance.ShowAdmobInterstitial();
             adstest.Instance.HideBannerAd();
@@ -125,7 +125,7 @@ public class LevelSelectionScript : MonoBehaviour
             {
                 // The scene build index is the level index plus one, so level 0 loads scene 1.
                 // Timer undoes this offset.
-                SceneManager.LoadScene(temp + 1);
+                SceneManager.LoadScene(selectedLevel + 1);
 
 
 

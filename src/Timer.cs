@@ -16,7 +16,7 @@ public class Timer : MonoBehaviour
     private float timeDelay;
 
     private GameObject TimerDispaly;
-    float temp;
+    float remainingSeconds;
 
     public void reset()
     {
@@ -46,9 +46,9 @@ public class Timer : MonoBehaviour
     {
         // Remaining seconds are the level's limit minus elapsed time, with the scene index minus
         // one giving the level. A limit of 90 and 25 elapsed shows "1 : 5", without zero padding.
-        temp = GameController.TimerPerlevel[Application.loadedLevel - 1] - Mathf.RoundToInt((float)seconds);
-         int  actual_minutes = ((int)temp) / 60;
-       int actual_seconds = ((int)temp) % 60;
+        remainingSeconds = GameController.TimerPerlevel[Application.loadedLevel - 1] - Mathf.RoundToInt((float)seconds);
+         int  actual_minutes = ((int)remainingSeconds) / 60;
+       int actual_seconds = ((int)remainingSeconds) % 60;
         TimerDispaly.GetComponent<Text>().text = actual_minutes.ToString()+" : "+ actual_seconds.ToString();
         PlayerPrefs.SetInt("Seconds", Mathf.RoundToInt((float)seconds));
 
